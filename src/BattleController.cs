@@ -23,6 +23,11 @@ public class BattleController : MonoBehaviour
 	private static bool playerWon;
 	
 	// Attack / Stats
+	// Attack ids are 1-based: Battler.DoAttack and BattleMenuController take ATTACK_ONE as 1.
+	public const int ATTACK_ONE = 1;
+	public const int ATTACK_TWO = 2;
+	public const int ATTACK_THREE = 3;
+	public const int ATTACK_FOUR = 4;
 	private static int selectedAttack = 0;
 	public static bool targetPlayer = false;
 	public static int numEnemyBattleMembers = 0;

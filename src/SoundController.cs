@@ -76,7 +76,7 @@ public class SoundController : MonoBehaviour {
 		}
 	}
 
-    public static void PlaySound(string soundName, bool forcePlay, bool loop = false)
+    public static void PlaySound(string soundName, bool forcePlay = true, bool loop = false)
     {
 		// The clip is loaded here just to check it exists, and loaded again to play it.
 		if (instance != null && 

@@ -1,0 +1,45 @@
+// Stand-in for the Unity engine: the UI components the scripts touch. Nothing is drawn; a text that
+// is set is reported to the host.
+namespace UnityEngine.UI
+{
+	public class Graphic : Behaviour
+	{
+		public Color color = Color.white;
+	}
+
+	public class Text : Graphic
+	{
+		private string content = string.Empty;
+		public int fontSize = 14;
+
+		public string text
+		{
+			get { return content; }
+			set
+			{
+				if (value != content && !string.IsNullOrEmpty(value)) Host.Emit("text " + name + ": " + value);
+				content = value ?? string.Empty;
+			}
+		}
+	}
+
+	public class Image : Graphic
+	{
+		public Sprite sprite;
+	}
+
+	public class RawImage : Graphic
+	{
+		public Texture texture;
+	}
+
+	public class Button : Behaviour
+	{
+		public bool interactable = true;
+	}
+
+	public class Outline : Behaviour
+	{
+		public Color effectColor;
+	}
+}
