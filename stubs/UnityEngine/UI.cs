@@ -30,7 +30,17 @@ namespace UnityEngine.UI
 
 	public class RawImage : Graphic
 	{
-		public Texture texture;
+		private Texture shown;
+
+		public Texture texture
+		{
+			get { return shown; }
+			set
+			{
+				if (value != null && value != shown && !string.IsNullOrEmpty(value.name)) Host.Emit("image " + name + ": " + value.name);
+				shown = value;
+			}
+		}
 	}
 
 	public class Button : Behaviour
