@@ -119,8 +119,8 @@ namespace UnityEngine
 		// A component made with new has no object and keeps a name of its own.
 		public override string name
 		{
-			get { return gameObject != null ? gameObject.name : base.name; }
-			set { if (gameObject != null) gameObject.name = value; else base.name = value; }
+			get { return !ReferenceEquals(gameObject, null) ? gameObject.name : base.name; }
+			set { if (!ReferenceEquals(gameObject, null)) gameObject.name = value; else base.name = value; }
 		}
 
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
@@ -154,8 +154,8 @@ namespace UnityEngine
 
 		public Vector3 position
 		{
-			get { return parentTransform == null ? local : parentTransform.position + local; }
-			set { local = parentTransform == null ? value : value - parentTransform.position; }
+			get { return ReferenceEquals(parentTransform, null) ? local : parentTransform.position + local; }
+			set { local = ReferenceEquals(parentTransform, null) ? value : value - parentTransform.position; }
 		}
 
 		/// <summary>Setting the parent keeps the world position.</summary>
@@ -165,9 +165,9 @@ namespace UnityEngine
 			set
 			{
 				Vector3 world = position;
-				if (parentTransform != null) parentTransform.children.Remove(this);
+				if (!ReferenceEquals(parentTransform, null)) parentTransform.children.Remove(this);
 				parentTransform = value;
-				if (value != null) value.children.Add(this);
+				if (!ReferenceEquals(value, null)) value.children.Add(this);
 				position = world;
 			}
 		}

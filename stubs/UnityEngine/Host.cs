@@ -68,7 +68,7 @@ namespace UnityEngine
 			foreach (GameObject go in objects.ToArray())
 				if (!go.keep) MarkDestroyed(go);
 			objects.RemoveAll(go => go.destroyed);
-			routines.RemoveAll(r => r.owner != null && r.owner.destroyed);
+			routines.RemoveAll(r => !ReferenceEquals(r.owner, null) && r.owner.destroyed);
 			contacts.Clear();
 			SceneName = name;
 			Emit("scene: " + name);
@@ -119,7 +119,7 @@ namespace UnityEngine
 				if (mb.started && mb.enabled && !mb.destroyed && !mb.gameObject.destroyed) Call(mb, "Update");
 			foreach (Coroutine r in routines.ToArray())
 			{
-				if (r.done || (r.owner != null && r.owner.destroyed)) { routines.Remove(r); continue; }
+				if (r.done || (!ReferenceEquals(r.owner, null) && r.owner.destroyed)) { routines.Remove(r); continue; }
 				if (!r.Ready()) continue;
 				Run(r);
 			}
@@ -159,7 +159,7 @@ namespace UnityEngine
 		{
 			o.destroyed = true;
 			GameObject go = o as GameObject;
-			if (go == null) return;
+			if (ReferenceEquals(go, null)) return;
 			foreach (Component c in go.components) c.destroyed = true;
 			foreach (Transform child in go.transform.children.ToArray()) MarkDestroyed(child.gameObject);
 		}
@@ -167,7 +167,7 @@ namespace UnityEngine
 		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
 		{
 			Coroutine r = new Coroutine();
-			r.owner = owner.gameObject == null ? null : owner;
+			r.owner = ReferenceEquals(owner.gameObject, null) ? null : owner;
 			r.stack.Push(routine);
 			Run(r);
 			if (!r.done) routines.Add(r);
