@@ -68,7 +68,7 @@ public static class Scenes
 			"Save1Player1Portrait", "Save1Player2Portrait", "Save2Player1Portrait", "Save2Player2Portrait");
 		for (int i = 1; i <= 4; i++)
 		{
-			Ui("Name_Skill" + i, "Skill" + i + "_Points", "Skill" + i + "Description1", "Skill" + i + "Description2", "Skill" + i + "Icon",
+			Ui("Name_Skill" + i, "Skill" + i + "_Points", "Skill" + i + "Description1", "Skill" + i + "Description2", "Skill" + i + "Icon", "Skill" + i + "Points1", "Skill" + i + "Points2",
 				"Btn_Skill" + i + "_Add", "Btn_Skill" + i + "_Sub", "Btn_Skill" + i + "_Add_Txt", "Btn_Skill" + i + "_Sub_Txt");
 		}
 		return cam;

@@ -28,6 +28,14 @@ public abstract class GameTest : IDisposable
 		DataController.InitData();
 		DataController.newData();
 		DataController.playerVectorKnown = false;
+		DataController.langID = 0;
+		DataController.numLangs = 1;
+		foreach (GameCharacter character in DataController.getCharacterList())
+		{
+			character.ResetCharacter();
+			character.SetSkillPoints(0);
+			foreach (CharacterAttack attack in character.GetCharacterAttacks()) attack.SetSkillPoints(0);
+		}
 		EventController.ResetEventData();
 		EventController.waitingForSubmit = false;
 		EventController.currentSpeaker = string.Empty;
