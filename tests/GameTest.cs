@@ -42,6 +42,8 @@ public abstract class GameTest : IDisposable
 		EventController.menuDisplayed = false;
 		EventController.itemMenuDisplayed = false;
 		BattleController.playerPriority = false;
+		foreach (GameBattle battle in DataController.getBattleList())
+			if (battle != null) battle.isOver = false;
 		BattleController.enemyPriority = false;
 	}
 
