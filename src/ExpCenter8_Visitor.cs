@@ -50,6 +50,7 @@ public class ExpCenter8_Visitor : NPCMovement {
 			else
 			{
 				eventStep=-1;
+				ContinueEvent();
 			}
 			break;
 		case 5:

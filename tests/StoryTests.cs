@@ -99,3 +99,29 @@ public class StoryTests : GameTest
 		Assert.Equal("TrainingCenter_1", DataController.getPlayerScene());
 	}
 }
+
+public class VisitorTests : GameTest
+{
+	[Fact]
+	public void OfferingTheVisitorAnythingButTheLunchEndsTheTalk()
+	{
+		Host.RegisterScene("ExpCenter_8", () =>
+		{
+			Scenes.Map(typeof(CameraFollow));
+			Scenes.Player(0, 0);
+			Scenes.Body("Visitor", "NPC", 0.9f, 0, typeof(ExpCenter8_Visitor)).GetComponent<NPCMovement>().isStill = true;
+		});
+		DataController.setGameFlag(DataController.FLAG_PROLOGUE_VISITOR_FOUND, true);
+		Host.LoadScene("ExpCenter_8");
+		Scenes.Run(2);
+		DataController.AddItem(DataController.ITEM_ACCESS_CARD);
+		Tap("Submit");
+		Tap("Submit");
+		Assert.True(EventController.itemMenuDisplayed);
+		// Clicked, as a Submit key would also reach the heroine, who touches the visitor.
+		Find("Camera").GetComponent<GameMenu>().UseItem(DataController.ITEM_ACCESS_CARD);
+		Scenes.Run(2);
+		Assert.Equal(string.Empty, EventController.currentEvent);
+		Assert.True(DataController.HasItem(DataController.ITEM_ACCESS_CARD));
+	}
+}
