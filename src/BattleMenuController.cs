@@ -243,6 +243,7 @@ public class BattleMenuController : MonoBehaviour {
 		//Only allow to be called if we're currently choosing a target
 		if(BattleController.IsSelectingTarget()) {
 			SoundController.PlaySound(SoundController.SND_MENU_CANCEL, true, false);
+			attackSelected = false;
 			HideArrow();
 			// Target selection ends before the menu is shown again.
 			BattleController.selectingTarget = false;

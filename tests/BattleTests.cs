@@ -196,4 +196,24 @@ public class BattleTests : GameTest
 		Assert.Contains("text MessageText: " + Messages_Prologue_EncounterGadremus.BATTLE_GADREMUS_TOO_MUCH_ENERGY.GetText(0), trace);
 		Assert.Equal(593 - 25 + 18 - 1 - 25 * 5, gadremus.GetCharacterHP());
 	}
+
+	[Fact]
+	public void AnAttackClickedAfterTheCancelButtonSelectsItsTargets()
+	{
+		DataController.setCurrentBattle(5);
+		BattleController.playerPriority = true;
+		Host.LoadScene("ExpCenter_Battle_1");
+		UntilPlayersTurn();
+		BattleMenu buttons = Find("Camera").GetComponent<BattleMenu>();
+		buttons.Attack(BattleController.ATTACK_ONE);
+		TapInBattle("Horizontal", 1);
+		Assert.Equal(BattleController.battleMembers[2].transform.position - new Vector3(1, 0, 0), Find("SelectArrow").transform.position);
+		buttons.CancelAttack();
+		Assert.True(BattleController.IsPlayersTurn());
+		buttons.Attack(BattleController.ATTACK_TWO);
+		Assert.True(BattleController.IsSelectingTarget());
+		buttons.SelectPlayerTarget(0);
+		Run(60);
+		Assert.Equal(15 - 5, Maia.GetCharacterMP());
+	}
 }
