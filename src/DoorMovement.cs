@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Slides a door by a per-type offset. xMoved and yMoved accumulate how far the current slide has
-/// gone.
+/// gone, and start again from zero once it lands.
 /// </summary>
 public class DoorMovement : MonoBehaviour {
 
@@ -126,6 +126,8 @@ public class DoorMovement : MonoBehaviour {
 
 				doorOpening = false;
 				doorOpened = true;
+				xMoved = 0;
+				yMoved = 0;
 			}
 
 		} else if (doorClosing) {
@@ -173,6 +175,8 @@ public class DoorMovement : MonoBehaviour {
 
 				doorClosing = false;
 				doorOpened = false;
+				xMoved = 0;
+				yMoved = 0;
 			}
 		}
 	}

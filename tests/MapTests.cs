@@ -101,6 +101,12 @@ public class MapTests : GameTest
 		Assert.Equal(string.Empty, EventController.currentEvent);
 		Hold("Horizontal", -1, 15);
 		Assert.Equal(-1f, player.transform.position.x, 2);
+
+		// A door that opened can be shut again.
+		door.CloseDoor(true);
+		Scenes.Run(60);
+		Assert.False(door.doorOpened);
+		Assert.Equal(0.9f, door.transform.position.x, 3);
 	}
 
 	[Fact]
