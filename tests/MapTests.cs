@@ -153,6 +153,7 @@ public class MapTests : GameTest
 		Host.Release("Horizontal");
 		Scenes.Run(2);
 		Assert.Equal("Map_B", DataController.getPlayerScene());
+		Assert.Equal("Arrival", DataController.getLastTarget());
 		Assert.Equal(new Vector3(5, 3, 0), Find("Player_Main").transform.position);
 	}
 }
