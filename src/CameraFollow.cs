@@ -203,6 +203,8 @@ public class CameraFollow : MonoBehaviour {
 		if (playerWon) {
 			Application.LoadLevel (DataController.getPlayerScene ());
 		} else {
+			// The kept position is dropped, so that the next game does not start there.
+			DataController.playerVectorKnown = false;
 			Application.LoadLevel ("menu_main");
 		}
 	}

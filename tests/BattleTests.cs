@@ -150,11 +150,13 @@ public class BattleTests : GameTest
 		Maia.SetCharacterHP(15);
 		try
 		{
+			DataController.setPlayerVector(new Vector3(3, 3, 0));
 			DataController.setCurrentBattle(4);
 			BattleController.enemyPriority = true;
 			Host.LoadScene("ExpCenter_Battle_1");
 			Assert.True(Host.StepUntil(() => { Run(1); return Host.SceneName == "menu_main"; }, 600));
 			Assert.True(Maia.IsDead());
+			Assert.False(DataController.playerVectorKnown);
 		}
 		finally
 		{
