@@ -64,12 +64,9 @@ public class BattleTests : GameTest
 		for (int f = 0; f < frames; f++)
 		{
 			Host.Step();
-			GameObject effect;
-			while ((effect = Find("BattleEffect(Clone)")) != null && !effect.GetComponent<BattleEffect>().name.EndsWith("x"))
-			{
-				Host.Send(effect, "EndAnimation");
-				effect.name += "x";
-			}
+			// An effect ends a frame after it shows; it is gone at the end of the next frame.
+			GameObject effect = Find("BattleEffect(Clone)");
+			if (effect != null) Host.Send(effect, "EndAnimation");
 			if (BattleController.battleMembers == null) continue;
 			foreach (GameObject battler in BattleController.battleMembers)
 			{

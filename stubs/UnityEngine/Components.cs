@@ -125,42 +125,35 @@ namespace UnityEngine
 		/// trigger, to both objects when two boxes start or stop touching; one of them needs a
 		/// Rigidbody2D.
 		/// </summary>
-		internal static void Step(HashSet<string> contacts)
+		internal static void Step(List<Collider2D[]> contacts)
 		{
 			List<Collider2D> all = new List<Collider2D>();
 			foreach (GameObject go in Host.objects.ToArray())
 				if (!go.destroyed)
 					foreach (Collider2D c in go.GetComponents<Collider2D>())
 						if (c.enabled) all.Add(c);
-			HashSet<string> now = new HashSet<string>();
-			List<Collider2D[]> entered = new List<Collider2D[]>();
+			List<Collider2D[]> now = new List<Collider2D[]>();
 			for (int i = 0; i < all.Count; i++)
 				for (int j = i + 1; j < all.Count; j++)
 				{
 					Collider2D a = all[i], b = all[j];
 					if (a.gameObject == b.gameObject || (a.GetComponent<Rigidbody2D>() == null && b.GetComponent<Rigidbody2D>() == null)) continue;
-					if (!a.Touches(b)) continue;
-					string key = Key(a, b);
-					now.Add(key);
-					if (!contacts.Contains(key)) entered.Add(new Collider2D[] { a, b });
+					if (a.Touches(b)) now.Add(new Collider2D[] { a, b });
 				}
-			foreach (string key in new List<string>(contacts))
-				if (!now.Contains(key)) Left(key, all);
+			List<Collider2D[]> before = new List<Collider2D[]>(contacts);
 			contacts.Clear();
-			contacts.UnionWith(now);
-			foreach (Collider2D[] pair in entered) Touch(pair[0], pair[1], "Enter");
+			contacts.AddRange(now);
+			foreach (Collider2D[] pair in before)
+				if (!Holds(now, pair)) Touch(pair[0], pair[1], "Exit");
+			foreach (Collider2D[] pair in now)
+				if (!Holds(before, pair)) Touch(pair[0], pair[1], "Enter");
 		}
 
-		private static string Key(Collider2D a, Collider2D b)
+		private static bool Holds(List<Collider2D[]> pairs, Collider2D[] pair)
 		{
-			return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(a) + ":" + System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(b);
-		}
-
-		private static void Left(string key, List<Collider2D> all)
-		{
-			foreach (Collider2D a in all)
-				foreach (Collider2D b in all)
-					if (Key(a, b) == key) { Touch(a, b, "Exit"); return; }
+			foreach (Collider2D[] p in pairs)
+				if (ReferenceEquals(p[0], pair[0]) && ReferenceEquals(p[1], pair[1])) return true;
+			return false;
 		}
 
 		private static void Touch(Collider2D a, Collider2D b, string phase)

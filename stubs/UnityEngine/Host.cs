@@ -14,7 +14,7 @@ namespace UnityEngine
 		private static readonly HashSet<Object> toDestroy = new HashSet<Object>();
 		private static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
 		internal static readonly Dictionary<string, GameObject> prefabs = new Dictionary<string, GameObject>();
-		private static readonly HashSet<string> contacts = new HashSet<string>();
+		private static readonly List<Collider2D[]> contacts = new List<Collider2D[]>();
 		private static bool buildingPrefab;
 		internal static string pendingScene;
 
