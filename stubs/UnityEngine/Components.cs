@@ -41,36 +41,30 @@ namespace UnityEngine
 		public bool loop;
 		private bool playing;
 		private float endTime;
-		/// <summary>Every clip started on this source, in order.</summary>
-		public List<string> played = new List<string>();
 
 		public bool isPlaying { get { return playing && (loop || Time.time < endTime); } }
 
 		public void Play()
 		{
-			Start(clip);
+			Begin(clip);
 		}
 
-		public void PlayOneShot(AudioClip oneShot) { Start(oneShot); }
+		public void PlayOneShot(AudioClip oneShot) { Begin(oneShot); }
 
 		public void Stop() { playing = false; }
 
-		private void Start(AudioClip c)
+		private void Begin(AudioClip c)
 		{
 			if (c == null) return;
 			playing = true;
 			endTime = Time.time + c.length;
-			played.Add(c.name);
 			Host.Emit("audio: " + c.name);
 		}
-
-		internal override void AfterCopy() { played = new List<string>(); }
 	}
 
 	public class Light : Behaviour
 	{
 		public float intensity = 1f;
-		public float range = 10f;
 	}
 
 	public class Renderer : Component
@@ -115,7 +109,6 @@ namespace UnityEngine
 	public class Collision2D
 	{
 		public GameObject gameObject;
-		public Collider2D collider;
 	}
 
 	internal static class Physics
@@ -166,7 +159,7 @@ namespace UnityEngine
 		private static void Send(Collider2D self, Collider2D other, bool trigger, string phase)
 		{
 			if (self.destroyed || other.destroyed) return;
-			object arg = trigger ? (object)other : new Collision2D { gameObject = other.gameObject, collider = other };
+			object arg = trigger ? (object)other : new Collision2D { gameObject = other.gameObject };
 			foreach (Component c in self.gameObject.components.ToArray())
 				Host.Call(c, (trigger ? "OnTrigger" : "OnCollision") + phase + "2D", new object[] { arg });
 		}

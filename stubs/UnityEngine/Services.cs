@@ -32,8 +32,6 @@ namespace UnityEngine
 		/// <summary>Every address given to OpenURL: the stand-in has no browser.</summary>
 		public static readonly List<string> openedURLs = new List<string>();
 
-		public static string loadedLevelName { get { return Host.SceneName; } }
-
 		/// <summary>The scene is changed at the end of the frame.</summary>
 		public static void LoadLevel(string name) { Host.pendingScene = name; }
 
@@ -153,8 +151,6 @@ namespace UnityEngine
 				catch (Exception e) { error = e.Message; }
 			});
 		}
-
-		public bool isDone { get { return task.IsCompleted; } }
 
 		internal void WaitDone() { task.Wait(); }
 	}
