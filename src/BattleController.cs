@@ -139,6 +139,7 @@ public class BattleController : MonoBehaviour
 		
 		enemyBattleMembers = new int[MAX_BATTLE_MEMBERS];
 		numEnemyBattleMembers = 0;
+		previousPlayerAttacker = 0;
 		// Enemies are placed after the party in battleMembers, so with a party of 2 and 3 enemies
 		// the enemies occupy indices 2, 3 and 4. Together the two sides must fit in
 		// MAX_BATTLE_MEMBERS.
@@ -514,12 +515,12 @@ public class BattleController : MonoBehaviour
 			if(!battleMembers[battlerID].GetComponent<Battler>().isEnemy)
 			{
 				// Player attacks enemy
-				SoundController.PlaySound(DataController.getCharacterList()[battleMembers[battlerID].GetComponent<Battler>().characterID].GetCharacterAttacks()[selectedAttack-1].GetDamageSound());
 				PlayBattleEffect(battleMembers[targetID].transform.position, DataController.getCharacterList()[battleMembers[battlerID].GetComponent<Battler>().characterID].GetCharacterAttacks()[selectedAttack-1].GetBattleEffect());
 				
 				// selectedAttack is 1-based, as set from the menu, so the attack array is indexed
 				// with selectedAttack-1.
 				damageGiven = DataController.getCharacterList()[battleMembers[battlerID].GetComponent<Battler>().characterID].GetCharacterAttacks()[selectedAttack-1].GetAttackDamage();
+				SoundController.PlaySound(DataController.getCharacterList()[battleMembers[battlerID].GetComponent<Battler>().characterID].GetCharacterAttacks()[selectedAttack-1].GetDamageSound());
 				
 				int charMPCost = DataController.getCharacterList()[battleMembers[battlerID].GetComponent<Battler>().characterID].GetCharacterAttacks()[selectedAttack-1].GetAttackMPCost();
 				int charMPGain = DataController.getCharacterList()[battleMembers[battlerID].GetComponent<Battler>().characterID].GetCharacterAttacks()[selectedAttack-1].GetAttackMPGain();

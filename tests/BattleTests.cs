@@ -215,4 +215,25 @@ public class BattleTests : GameTest
 		Run(60);
 		Assert.Equal(15 - 5, Maia.GetCharacterMP());
 	}
+
+	[Fact]
+	public void AfterMasaruLeavesAnEnemyThatStrikesFirstHitsMaia()
+	{
+		DataController.AddPartyMember(1);
+		DataController.setCurrentBattle(4);
+		BattleController.playerPriority = true;
+		Host.LoadScene("ExpCenter_Battle_1");
+		Attack("Vertical", 1);
+		Attack("Vertical", 1);
+		Assert.True(DataController.getBattleList()[4].isOver);
+
+		DataController.RemoveLastPartyMember();
+		DataController.setCurrentBattle(7);
+		BattleController.playerPriority = false;
+		BattleController.enemyPriority = true;
+		Host.LoadScene("ExpCenter_Battle_1");
+		UntilPlayersTurn();
+		Assert.True(Maia.GetCharacterHP() < 200);
+		Assert.Equal(40, DataController.getEnemyList()[1].GetCharacterHP());
+	}
 }
