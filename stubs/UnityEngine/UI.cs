@@ -25,7 +25,17 @@ namespace UnityEngine.UI
 
 	public class Image : Graphic
 	{
-		public Sprite sprite;
+		private Sprite shown;
+
+		public Sprite sprite
+		{
+			get { return shown; }
+			set
+			{
+				if (value != null && value != shown && !string.IsNullOrEmpty(value.name)) Host.Emit("image " + name + ": " + value.name);
+				shown = value;
+			}
+		}
 	}
 
 	public class RawImage : Graphic
