@@ -1,10 +1,16 @@
-// Stand-in for the Unity engine: the UI components the scripts touch. Nothing is drawn; a text that
-// is set is reported to the host.
+// Stand-in for the Unity engine: the UI components the scripts touch. Nothing is drawn; a text or an
+// image that is set is reported to the host.
 namespace UnityEngine.UI
 {
 	public class Graphic : Behaviour
 	{
 		public Color color = Color.white;
+
+		/// <summary>Reports to the host an image that now shows in place of another.</summary>
+		protected void ReportImage(Object shown, Object value)
+		{
+			if (value != null && value != shown && !string.IsNullOrEmpty(value.name)) Host.Emit("image " + name + ": " + value.name);
+		}
 	}
 
 	public class Text : Graphic
@@ -32,7 +38,7 @@ namespace UnityEngine.UI
 			get { return shown; }
 			set
 			{
-				if (value != null && value != shown && !string.IsNullOrEmpty(value.name)) Host.Emit("image " + name + ": " + value.name);
+				ReportImage(shown, value);
 				shown = value;
 			}
 		}
@@ -47,7 +53,7 @@ namespace UnityEngine.UI
 			get { return shown; }
 			set
 			{
-				if (value != null && value != shown && !string.IsNullOrEmpty(value.name)) Host.Emit("image " + name + ": " + value.name);
+				ReportImage(shown, value);
 				shown = value;
 			}
 		}
