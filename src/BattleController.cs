@@ -382,6 +382,7 @@ public class BattleController : MonoBehaviour
 		{
 			GameObject.Find("Btn_Attack4").GetComponent<ScreenBackground>().FadeOut(DEFAULT_FADE_TIME);
 			GameObject.Find("Attack4Text").GetComponent<ScreenText>().FadeOut(DEFAULT_FADE_TIME);
+            GameObject.Find("Attack4Icon").GetComponent<ScreenRawImage>().FadeOut(DEFAULT_FADE_TIME);
 		}
 		if(attackID == 1 || attackID == 2 || attackID == 4)
 		{
@@ -418,6 +419,7 @@ public class BattleController : MonoBehaviour
         GameObject.Find("Attack1Icon").GetComponent<ScreenRawImage>().FadeOut(DEFAULT_FADE_TIME);
         GameObject.Find("Attack2Icon").GetComponent<ScreenRawImage>().FadeOut(DEFAULT_FADE_TIME);
         GameObject.Find("Attack3Icon").GetComponent<ScreenRawImage>().FadeOut(DEFAULT_FADE_TIME);
+        GameObject.Find("Attack4Icon").GetComponent<ScreenRawImage>().FadeOut(DEFAULT_FADE_TIME);
         GameObject.Find("BattlerName").GetComponent<ScreenText>().FadeOut(DEFAULT_FADE_TIME);
 		GameObject.Find("BattlerPortrait").GetComponent<ScreenRawImage>().FadeOut(DEFAULT_FADE_TIME);
 	}

@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// One scrolling credits entry, made of a title, body text, font size and speed.
 /// </summary>
-public class CreditText : MonoBehaviour
+public class CreditText
 {
     string creditTitle;
     string creditText;

@@ -210,6 +210,15 @@ public class DataController : MonoBehaviour
 		playerParty[0] = DEFAULT_PLAYER; //only allow Maia at first
 		partySize = 1;
 		currentChapter = 1;
+		// The character list is shared, so the skill points of a loaded save are cleared here.
+		for (int i = 0; i < characterList.Length; i++)
+		{
+			characterList[i].SetSkillPoints(0);
+			for (int j = 0; j < characterList[i].GetCharacterAttacks().Length; j++)
+			{
+				characterList[i].GetCharacterAttacks()[j].SetSkillPoints(0);
+			}
+		}
 		TextController.InitData();
 	}
 
@@ -289,7 +298,7 @@ public class DataController : MonoBehaviour
 	public static bool dataExists()
 	{
 		//if no data has been saved, we should not let the player continue
-		if (PlayerPrefsX.GetBoolArray("GameFlags").GetLength(0) == 0)
+		if (PlayerPrefsX.GetBoolArray("1-GameFlags").GetLength(0) == 0 && PlayerPrefsX.GetBoolArray("2-GameFlags").GetLength(0) == 0)
 		{
 			return false;
 		}

@@ -99,7 +99,7 @@ public class DoorMovement : MonoBehaviour {
 			float yDistance = doorSpeed;
 
 			// To fix weird 'bob' where it has to go back and forth slightly.
-			if ( diffX - xMoved < doorSpeed) { xDistance = diffX - xMoved; }
+			if ( diffX - xMoved < xDistance) { xDistance = diffX - xMoved; }
 			// For types 2 and 3 diffY is 0, so yDistance clamps to 0 every frame and the door
 			// slides only along x.
 			if ( diffY - yMoved < doorSpeed) { yDistance = diffY - yMoved; }
@@ -150,7 +150,7 @@ public class DoorMovement : MonoBehaviour {
 			float yDistance = doorSpeed;
 
 			// To fix weird 'bob' where it has to go back and forth slightly.
-			if ( diffX - xMoved < doorSpeed) { xDistance = diffX - xMoved; }
+			if ( diffX - xMoved < xDistance) { xDistance = diffX - xMoved; }
 			if ( diffY - yMoved < doorSpeed) { yDistance = diffY - yMoved; }
 
 			xMoved += xDistance;

@@ -199,7 +199,7 @@ public class EventController : MonoBehaviour
 
     /// <summary>
     /// The item is saved before ContinueEvent so the event can branch on selectedItem; the submit
-    /// button stays shrunk here.
+    /// button is grown back so the event's next line can be advanced.
     /// </summary>
     public static void SelectItem(int itemID)
     {
@@ -207,6 +207,11 @@ public class EventController : MonoBehaviour
         GameObject.Find("ITEM_MENU").GetComponent<ScreenBackground>().FadeOut(DEFAULT_FADE_TIME);
 		GameObject.Find ("ItemMenuTitleText").GetComponent<ScreenText>().FadeOut(DEFAULT_FADE_TIME);
 		GameObject.Find ("Btn_CloseItemsText").GetComponent<ScreenText>().FadeOut(DEFAULT_FADE_TIME);
+		if (GameObject.Find ("SubmitButton") != null) {
+			GameObject.Find ("SubmitButton").transform.localScale = new Vector3 (100f, 100f, 1f);
+		} else {
+			GameObject.Find ("SubmitButtonNonMobile").transform.localScale = new Vector3 (100f, 100f, 1f);
+		}
         HideItems();
         itemMenuDisplayed = false;
         ContinueEvent();
@@ -263,7 +268,9 @@ public class EventController : MonoBehaviour
     public static void EnableEveryone(bool disableNPCs) {
        Debug.Log("Enabling everyone!");
         //enable whatever player is active
+		if (GameObject.Find(DataController.getActivePlayer())) {
             GameObject.Find(DataController.getActivePlayer()).GetComponent<PlayerMovement>().EnablePlayer();
+		}
 
 
         GameObject[] allNPCs = GameObject.FindGameObjectsWithTag("NPC");

@@ -352,16 +352,14 @@ public class GameMenuController : MonoBehaviour {
                     case BTN_SKILL4_ADD:
                         ChangeFocusedButton(BTN_SKILL3_ADD);
                         break;
-                    // Up from row 3 goes straight to row 1, skipping row 2.
                     case BTN_SKILL3_ADD:
-                        ChangeFocusedButton(BTN_SKILL1_ADD);
+                        ChangeFocusedButton(BTN_SKILL2_ADD);
                         break;
                     case BTN_SKILL2_ADD:
                         ChangeFocusedButton(BTN_SKILL1_ADD);
                         break;
                     case BTN_SKILL4_SUB:
                         ChangeFocusedButton(BTN_SKILL3_SUB);
-                        // The Sub column steps up one row at a time, unlike the Add column.
                         break;
                     case BTN_SKILL3_SUB:
                         ChangeFocusedButton(BTN_SKILL2_SUB);

@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// This holds one dialogue line: text per language, a portrait key and a speaker ID.
 /// </summary>
-public class MessageText : MonoBehaviour
+public class MessageText
 {
 	private string[] messageTexts;
 	private int messageSpeaker;

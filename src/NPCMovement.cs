@@ -37,6 +37,7 @@ public class NPCMovement : MonoBehaviour {
 	public bool isStill = false;
 
 	private string reachTargetForEvent = string.Empty;
+	private Coroutine decideAction;
 
 	public int eventStep = 0;
 
@@ -108,9 +109,11 @@ public class NPCMovement : MonoBehaviour {
 				
 
 				// Only moveType 1 or 2 starts the decision loop. Any other value leaves the NPC
-				// standing.
+				// standing. A loop still waiting from before a DisableNPC is stopped, so only one
+				// runs.
 				if (moveType == 1 || moveType == 2) {
-					StartCoroutine (DecideAction ());
+					if (decideAction != null) { StopCoroutine (decideAction); }
+					decideAction = StartCoroutine (DecideAction ());
 				}
 			}
 
@@ -346,7 +349,7 @@ public class NPCMovement : MonoBehaviour {
 			yield return new WaitForSeconds (waitTime);
 			// The loop continues by starting itself again. It stops once npcEnabled is false when
 			// the next call begins.
-			StartCoroutine (DecideAction ());
+			decideAction = StartCoroutine (DecideAction ());
 		}
 	}
 
@@ -387,9 +390,9 @@ public class NPCMovement : MonoBehaviour {
 		Debug.Log ("Ok! Gonna go find " + targetName);
 		reachTargetForEvent = targetName;
 		EnableNPC ();
-		// EnableNPC may already have started a loop for moveType 1 or 2, in which case this starts
-		// another.
-		StartCoroutine (DecideAction ());
+		// EnableNPC may already have started a loop for moveType 1 or 2, which this one replaces.
+		if (decideAction != null) { StopCoroutine (decideAction); }
+		decideAction = StartCoroutine (DecideAction ());
 	}
 
 	public void FaceDirection(int direction) {

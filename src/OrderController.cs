@@ -33,9 +33,9 @@ public class OrderController : MonoBehaviour {
 						orderIndex--;
 					}
 				}
-				obj.GetComponent<Renderer> ().sortingOrder = orderIndex;
-				orderIndex--;
 			}
+			obj.GetComponent<Renderer> ().sortingOrder = orderIndex;
+			orderIndex--;
 		}
 
 	}

@@ -252,7 +252,7 @@ public class PlayerMovement : MonoBehaviour
 
     void OnCollisionExit2D(Collision2D other)
     {
-        if (playerEnabled && other.gameObject.tag == "NPC")
+        if (other.gameObject.tag == "NPC")
         {
             // Leaving an older contact must not clear a newer one, hence the name check.
             if(other.gameObject.name == closestNPC)
@@ -260,14 +260,14 @@ public class PlayerMovement : MonoBehaviour
                 closestNPC = string.Empty;
             }
         }
-        else if (playerEnabled && other.gameObject.tag == "DOOR")
+        else if (other.gameObject.tag == "DOOR")
         {
             if (other.gameObject.name == closestDoor)
             {
                 closestDoor = string.Empty;
             }
         }
-        else if (playerEnabled && other.gameObject.tag == "ITEM")
+        else if (other.gameObject.tag == "ITEM")
         {
             if (other.gameObject.name == closestItem)
             {
@@ -319,7 +319,7 @@ public class PlayerMovement : MonoBehaviour
         {
             SoundController.PlaySound(otherSoundEffect, true, false);
         }
-        GameObject.Find(other).GetComponent<NPCMovement>().PlayAnimation(1);
+        GameObject.Find(other).GetComponent<NPCMovement>().PlayAnimation(otherAnimationID);
     }
 
     /// <summary>

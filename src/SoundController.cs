@@ -108,5 +108,6 @@ public class SoundController : MonoBehaviour {
 
 	public static void StopSong(){
 		instance.audioSong.Stop ();
+		songPlaying = string.Empty;
 	}
 }

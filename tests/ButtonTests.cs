@@ -12,11 +12,13 @@ public class ButtonTests : GameTest
 		Host.LoadScene("ExpCenter_1");
 		Scenes.Settle();
 		GameMenu buttons = Find("Camera").GetComponent<GameMenu>();
+		Assert.False(DataController.dataExists());
 		buttons.ShowMenu();
 		buttons.ShowSaveGames();
 		buttons.SelectSaveGame(1);
 		buttons.ConfirmSave();
 		Assert.Equal(1, PlayerPrefs.GetInt("1-GameChapter"));
+		Assert.True(DataController.dataExists());
 		Assert.StartsWith("Chapter 1\n", Find("Btn_SaveGame1_Txt").GetComponent<Text>().text);
 	}
 

@@ -30,12 +30,7 @@ public abstract class GameTest : IDisposable
 		DataController.playerVectorKnown = false;
 		DataController.langID = 0;
 		DataController.numLangs = 1;
-		foreach (GameCharacter character in DataController.getCharacterList())
-		{
-			character.ResetCharacter();
-			character.SetSkillPoints(0);
-			foreach (CharacterAttack attack in character.GetCharacterAttacks()) attack.SetSkillPoints(0);
-		}
+		foreach (GameCharacter character in DataController.getCharacterList()) character.ResetCharacter();
 		EventController.ResetEventData();
 		EventController.waitingForSubmit = false;
 		EventController.currentSpeaker = string.Empty;
@@ -43,7 +38,7 @@ public abstract class GameTest : IDisposable
 		EventController.itemMenuDisplayed = false;
 		BattleController.playerPriority = false;
 		foreach (GameBattle battle in DataController.getBattleList())
-			if (battle != null) battle.isOver = false;
+			if ((object)battle != null) battle.isOver = false;
 		BattleController.enemyPriority = false;
 	}
 

@@ -31,8 +31,11 @@ public class MapTests : GameTest
 	{
 		SmallMap();
 		GameObject npc = Scenes.Body("Visitor", "NPC", 0, -3, typeof(ExpCenter_Optional1));
+		GameObject still = Scenes.Body("Prisoner", "NPC", -3, 0.5f, typeof(ExpCenter_Optional1));
+		still.GetComponent<NPCMovement>().isStill = true;
 		Host.Press("Horizontal", 1);
 		Scenes.Run(30);
+		Assert.True(player.GetComponent<Renderer>().sortingOrder > still.GetComponent<Renderer>().sortingOrder);
 		Assert.Equal(2f, player.transform.position.x, 2);
 		Assert.Equal(1f, player.GetComponent<Animator>().GetFloat("Input_X"));
 		Assert.True(player.GetComponent<Animator>().GetBool("IsWalking"));
@@ -46,8 +49,9 @@ public class MapTests : GameTest
 		Assert.Equal(0.9f, player.transform.position.y, 2);
 		Assert.False(player.GetComponent<Animator>().GetBool("IsWalking"));
 		Assert.InRange(trace.FindAll(l => l == "audio: sound/" + SoundController.SND_MAIA_FOOTSTEP).Count, 1, 3);
-		// The one lower on screen is drawn in front.
+		// The one lower on screen is drawn in front, one who stands still too.
 		Assert.True(npc.GetComponent<Renderer>().sortingOrder > player.GetComponent<Renderer>().sortingOrder);
+		Assert.True(still.GetComponent<Renderer>().sortingOrder > player.GetComponent<Renderer>().sortingOrder);
 		Assert.Equal(4f, Find("Camera").transform.position.x, 1);
 		Assert.Equal(-10f, Find("Camera").transform.position.z);
 	}
@@ -72,6 +76,69 @@ public class MapTests : GameTest
 		Assert.Equal(string.Empty, EventController.currentEvent);
 		Hold("Horizontal", -1, 15);
 		Assert.Equal(-1f, player.transform.position.x, 2);
+
+		// Walked away from the scientist by an event, she no longer talks to them.
+		Hold("Horizontal", 1, 15);
+		PlayerMovement heroine = player.GetComponent<PlayerMovement>();
+		heroine.DisablePlayer();
+		new GameObject("Spot", typeof(BoxCollider2D)).transform.position = new Vector3(-3, 0, 0);
+		heroine.WalkToTargetForEvent("Spot");
+		Scenes.Run(60);
+		heroine.EnablePlayer();
+		Tap("Submit");
+		Assert.Equal(string.Empty, EventController.currentEvent);
+	}
+
+	[Fact]
+	public void AWanderingCharacterBumpedAndLeftWalksOneStepAtATime()
+	{
+		SmallMap();
+		GameObject npc = Scenes.Body("Wanderer", "NPC", 0.9f, 0, typeof(NPCMovement));
+		npc.GetComponent<NPCMovement>().moveType = 1;
+		Scenes.Run(2);
+		// She leaves before its first step has ended.
+		Hold("Horizontal", -1, 40);
+		// Each step walks half a second, and the next one comes at least 0.6 s later.
+		int walked = 0, stood = 36;
+		for (int i = 0; i < 300; i++)
+		{
+			Vector3 before = npc.transform.position;
+			Scenes.Run(1);
+			if (npc.transform.position != before)
+			{
+				Assert.True(walked > 0 || stood >= 35, "a step began " + stood + " frames after the last");
+				walked++;
+				stood = 0;
+				Assert.InRange(walked, 1, 31);
+			}
+			else
+			{
+				walked = 0;
+				stood++;
+			}
+		}
+	}
+
+	[Fact]
+	public void AnAnimationSetForAnotherCharacterIsPlayedOnThem()
+	{
+		SmallMap();
+		GameObject soldier = Scenes.Body("Enemy_Soldier2", "NPC", 3, 0, typeof(NPCMovement));
+		PlayerMovement heroine = player.GetComponent<PlayerMovement>();
+		heroine.setOtherAnimationID(3);
+		heroine.PlayAnimationOnOther("Enemy_Soldier2");
+		Assert.Equal(3, soldier.GetComponent<Animator>().GetInteger("AnimationID"));
+	}
+
+	[Fact]
+	public void ALoopingSongThatWasStoppedPlaysWhenAskedForAgain()
+	{
+		SmallMap();
+		SoundController.PlaySong("song_spacelab_idle", true);
+		SoundController.PlaySong("song_spacelab_idle", true);
+		SoundController.StopSong();
+		SoundController.PlaySong("song_spacelab_idle", true);
+		Assert.Equal(2, trace.FindAll(l => l == "audio: sound/song_spacelab_idle").Count);
 	}
 
 	[Fact]

@@ -39,9 +39,10 @@ public class MenuTests : GameTest
 		Tap("Cancel");
 		Assert.False(EventController.menuDisplayed);
 
+		// A new game starts with none of the points just used.
 		DataController.newData();
-		DataController.getCharacterList()[0].SetSkillPoints(0);
-		DataController.getCharacterList()[0].GetCharacterAttacks()[0].SetSkillPoints(0);
+		Assert.Equal(0, DataController.getCharacterList()[0].GetSkillPoints());
+		Assert.Equal(0, DataController.getCharacterList()[1].GetCharacterAttacks()[0].GetSkillPoints());
 		DataController.loadData(2);
 		Assert.Equal(2, DataController.getPartySize());
 		Assert.Equal(1, DataController.getPlayerParty()[1]);

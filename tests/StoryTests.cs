@@ -103,11 +103,12 @@ public class StoryTests : GameTest
 public class VisitorTests : GameTest
 {
 	[Fact]
-	public void OfferingTheVisitorAnythingButTheLunchEndsTheTalk()
+	public void OfferingTheVisitorAnythingButTheLunchEndsTheTalkAndTheLunchGetsAnAnswer()
 	{
 		Host.RegisterScene("ExpCenter_8", () =>
 		{
 			Scenes.Map(typeof(CameraFollow));
+			Scenes.Ui("SubmitButton", "SubmitButtonText", "MobileJoystick", "MobileJoystickArrows");
 			Scenes.Player(0, 0);
 			Scenes.Body("Visitor", "NPC", 0.9f, 0, typeof(ExpCenter8_Visitor)).GetComponent<NPCMovement>().isStill = true;
 		});
@@ -123,5 +124,14 @@ public class VisitorTests : GameTest
 		Scenes.Run(2);
 		Assert.Equal(string.Empty, EventController.currentEvent);
 		Assert.True(DataController.HasItem(DataController.ITEM_ACCESS_CARD));
+
+		DataController.AddItem(DataController.ITEM_VISITOR_LUNCH);
+		Tap("Submit");
+		Tap("Submit");
+		Find("Camera").GetComponent<GameMenu>().UseItem(DataController.ITEM_VISITOR_LUNCH);
+		Scenes.Settle();
+		Assert.Equal(Messages_Prologue_CapsuleVisitor.VISITOR_LIFE_SAVER.GetText(0), Find("MessageText").GetComponent<Text>().text);
+		// The on-screen Submit button is back to take the answer.
+		Assert.Equal(new Vector3(100f, 100f, 1f), Find("SubmitButton").transform.localScale);
 	}
 }

@@ -14,9 +14,10 @@ namespace UnityEngine
 
 		public virtual string name { get { return ownName; } set { ownName = value; } }
 
-		internal static bool IsNull(Object o) { return ReferenceEquals(o, null) || o.destroyed; }
+		internal static bool IsNull(Object o) { return ReferenceEquals(o, null) || o.destroyed || (o is Component && ReferenceEquals(((Component)o).gameObject, null)); }
 
-		// A destroyed object compares equal to null and is false as a bool, as in Unity.
+		// A destroyed object, or a component made with new and so on no object, compares equal to
+		// null and is false as a bool, as in Unity.
 		public static bool operator ==(Object a, Object b)
 		{
 			if (IsNull(a) || IsNull(b)) return IsNull(a) && IsNull(b);
@@ -140,6 +141,7 @@ namespace UnityEngine
 		internal bool started;
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return Host.StartCoroutine(this, routine); }
+		public void StopCoroutine(Coroutine routine) { routine.done = true; }
 	}
 
 	public class Transform : Component, IEnumerable
