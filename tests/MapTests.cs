@@ -135,10 +135,11 @@ public class MapTests : GameTest
 	{
 		SmallMap();
 		SoundController.PlaySong("song_spacelab_idle", true);
+		trace.Clear();
 		SoundController.PlaySong("song_spacelab_idle", true);
 		SoundController.StopSong();
 		SoundController.PlaySong("song_spacelab_idle", true);
-		Assert.Equal(2, trace.FindAll(l => l == "audio: sound/song_spacelab_idle").Count);
+		Assert.Single(trace.FindAll(l => l == "audio: sound/song_spacelab_idle"));
 	}
 
 	[Fact]
