@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Linq;
-using System.Collections.Generic;
 
 /// <summary>
 /// Sets sprite draw order by height on screen: lower y is drawn in front, and children are drawn in
@@ -12,10 +11,10 @@ public class OrderController : MonoBehaviour {
 
 	public static void UpdateOrder(){
 		GameObject[] allGameObj = GameObject.FindGameObjectsWithTag ("NPC").
-		    Concat ((IEnumerable<GameObject>)GameObject.FindGameObjectsWithTag ("PLAYER")).
-		    Concat ((IEnumerable<GameObject>)GameObject.FindGameObjectsWithTag ("OBJECT")).ToArray();
+		    Concat (GameObject.FindGameObjectsWithTag ("PLAYER")).
+		    Concat (GameObject.FindGameObjectsWithTag ("OBJECT")).ToArray();
 
-		GameObject[] children = (GameObject.FindGameObjectsWithTag ("CHILD")).ToArray();
+		GameObject[] children = GameObject.FindGameObjectsWithTag ("CHILD");
 		//sort by y axis (lowest y first)
 		allGameObj = allGameObj.OrderBy(sortable => sortable.transform.position.y).ToArray();
 
