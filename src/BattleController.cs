@@ -378,25 +378,25 @@ public class BattleController : MonoBehaviour
 	{
 		// attackID is 1-based. Every attack row except the chosen one is faded out, and the chosen
 		// one stays visible while a target is picked.
-		if(attackID == 1 || attackID == 2 || attackID == 3)
+		if(attackID == ATTACK_ONE || attackID == ATTACK_TWO || attackID == ATTACK_THREE)
 		{
 			GameObject.Find("Btn_Attack4").GetComponent<ScreenBackground>().FadeOut(DEFAULT_FADE_TIME);
 			GameObject.Find("Attack4Text").GetComponent<ScreenText>().FadeOut(DEFAULT_FADE_TIME);
             GameObject.Find("Attack4Icon").GetComponent<ScreenRawImage>().FadeOut(DEFAULT_FADE_TIME);
 		}
-		if(attackID == 1 || attackID == 2 || attackID == 4)
+		if(attackID == ATTACK_ONE || attackID == ATTACK_TWO || attackID == ATTACK_FOUR)
 		{
 			GameObject.Find("Btn_Attack3").GetComponent<ScreenBackground>().FadeOut(DEFAULT_FADE_TIME);
 			GameObject.Find("Attack3Text").GetComponent<ScreenText>().FadeOut(DEFAULT_FADE_TIME);
             GameObject.Find("Attack3Icon").GetComponent<ScreenRawImage>().FadeOut(DEFAULT_FADE_TIME);
         }
-		if(attackID == 1 || attackID == 3 || attackID == 4)
+		if(attackID == ATTACK_ONE || attackID == ATTACK_THREE || attackID == ATTACK_FOUR)
 		{
 			GameObject.Find("Btn_Attack2").GetComponent<ScreenBackground>().FadeOut(DEFAULT_FADE_TIME);
 			GameObject.Find("Attack2Text").GetComponent<ScreenText>().FadeOut(DEFAULT_FADE_TIME);
             GameObject.Find("Attack2Icon").GetComponent<ScreenRawImage>().FadeOut(DEFAULT_FADE_TIME);
         }
-		if(attackID == 2 || attackID == 3 || attackID == 4)
+		if(attackID == ATTACK_TWO || attackID == ATTACK_THREE || attackID == ATTACK_FOUR)
 		{
 			GameObject.Find("Btn_Attack1").GetComponent<ScreenBackground>().FadeOut(DEFAULT_FADE_TIME);
 			GameObject.Find("Attack1Text").GetComponent<ScreenText>().FadeOut(DEFAULT_FADE_TIME);

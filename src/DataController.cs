@@ -90,13 +90,13 @@ public class DataController : MonoBehaviour
 	{
 		GameCharacter[] retList = new GameCharacter[MAX_CHARACTERS];
 		CharacterAttack[] maiaAttacks = new CharacterAttack[3];
-		maiaAttacks[0] = new MaiaKick(Messages_General.SKILL_MAIA_KICK.GetText(langID), 0, 8, 25, SoundController.SND_MAIA_KICK, 2, ElementEnum.NONE, 0, 0, 0);
+		maiaAttacks[0] = new MaiaKick(Messages_General.SKILL_MAIA_KICK.GetText(langID), 0, 8, 25, SoundController.SND_MAIA_KICK, BattleEffect.EFFECT_SWIPE_UPWARDS, ElementEnum.NONE, 0, 0, CharacterAttack.ATTACK_TYPE_DAMAGE_ENEMIES);
 		maiaAttacks[1] = new MaiaFocus(Messages_General.SKILL_MAIA_FOCUS.GetText(langID), 5, 0, 100, SoundController.SND_MAIA_HEAL, 6, ElementEnum.NONE, 0, 0, CharacterAttack.ATTACK_TYPE_HEAL_ALLIES);
-		maiaAttacks[2] = new MaiaEnergyBlast(Messages_General.SKILL_MAIA_ENERGY_BLAST.GetText(langID), 10, 0, 75, SoundController.SND_ENERGY_BLAST_EXPLODE, 1, ElementEnum.ALIEN, FLAG_PROLOGUE_MAIA_ENERGY_BLAST, 0, 0);
+		maiaAttacks[2] = new MaiaEnergyBlast(Messages_General.SKILL_MAIA_ENERGY_BLAST.GetText(langID), 10, 0, 75, SoundController.SND_ENERGY_BLAST_EXPLODE, BattleEffect.EFFECT_GREEN_FIRE_EXPLOSION, ElementEnum.ALIEN, FLAG_PROLOGUE_MAIA_ENERGY_BLAST, 0, CharacterAttack.ATTACK_TYPE_DAMAGE_ENEMIES);
 		retList[0] = new GameCharacter();
 		retList[0].SetData("Maia", "Maia", "maia_battle", 200, 15, maiaAttacks, 0, string.Empty);
 		CharacterAttack[] masaruAttacks = new CharacterAttack[1];
-		masaruAttacks[0] = new MasaruSlash(Messages_General.SKILL_MASARU_SLASH.GetText(langID), 0, 5, 30, SoundController.SND_MASARU_STRIKE, 5, ElementEnum.NONE, 0, 0, 0);
+		masaruAttacks[0] = new MasaruSlash(Messages_General.SKILL_MASARU_SLASH.GetText(langID), 0, 5, 30, SoundController.SND_MASARU_STRIKE, 5, ElementEnum.NONE, 0, 0, CharacterAttack.ATTACK_TYPE_DAMAGE_ENEMIES);
 		retList[1] = new GameCharacter();
 		retList[1].SetData("Masaru Himura", "Masaru", "masaru_battle", 125, 10, masaruAttacks, 0, string.Empty);
 		return retList;

@@ -22,12 +22,12 @@ public class GCACaptainEnemy : Battler {
 				BattleController.enemyDamageAmount = 75;
 				BattleController.enemyDamageSound = SoundController.SND_SINGLE_GUNSHOT;
 				BattleController.enemyBattleEffect = 4;
-				DoAttack(2);
+				DoAttack(BattleController.ATTACK_TWO);
 			} else {
 				BattleController.enemyDamageSound = SoundController.SND_MACHINE_GUN;
 				BattleController.enemyBattleEffect = BattleEffect.EFFECT_THREE_GUNSHOTS;
 				BattleController.enemyDamageAmount = 20;
-				DoAttack(1);
+				DoAttack(BattleController.ATTACK_ONE);
 			}
 		}
 	}

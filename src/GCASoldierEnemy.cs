@@ -14,7 +14,7 @@ public class GCASoldierEnemy : Battler {
 			BattleController.enemyDamageAmount = 20;
 			BattleController.enemyDamageSound = SoundController.SND_MACHINE_GUN;
 			BattleController.enemyBattleEffect = BattleEffect.EFFECT_THREE_GUNSHOTS;
-			DoAttack(1);
+			DoAttack(BattleController.ATTACK_ONE);
 		}
 	}
 

@@ -64,7 +64,7 @@ public class GadremusEnemy : Battler {
 						BattleController.enemyDamageAmount = 1;
 						BattleController.enemyDamageSound = SoundController.SND_ENERGY_BLAST_FIZZLE;
 						BattleController.enemyBattleEffect = BattleEffect.EFFECT_GREEN_FIRE_EXPLOSION;
-						DoAttack(2);
+						DoAttack(BattleController.ATTACK_TWO);
 
 					}
 				} else if(wasHealed) {
@@ -108,7 +108,7 @@ public class GadremusEnemy : Battler {
 		BattleController.enemyDamageAmount = 75;
 		BattleController.enemyDamageSound = SoundController.SND_ENERGY_BLAST_EXPLODE;
 		BattleController.enemyBattleEffect = BattleEffect.EFFECT_GREEN_FIRE_EXPLOSION;
-		DoAttack(1);
+		DoAttack(BattleController.ATTACK_ONE);
 	}
 
 }

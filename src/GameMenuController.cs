@@ -617,14 +617,14 @@ public class GameMenuController : MonoBehaviour {
             // read before the list is moved away, or the prompt would be placed off-screen.
             GameObject.Find("SaveConfirmation").transform.localPosition = GameObject.Find("Games").transform.localPosition;
             GameObject.Find("Games").transform.localPosition = new Vector2(10000, 10000);
-            // 4 is BTN_YES. Focus moves silently because the OK sound has already played.
-            ChangeFocusedButton(4, false);
+            // Focus moves silently because the OK sound has already played.
+            ChangeFocusedButton(BTN_YES, false);
         }
     }
 
     /// <summary>
     /// Writes the save to the slot chosen in SelectSaveGame, then returns to the save list with
-    /// focus on that slot. 2 is BTN_SAVE_GAME_1 and 3 is BTN_SAVE_GAME_2.
+    /// focus on that slot.
     /// </summary>
     public void ConfirmSave()
     {
@@ -639,11 +639,11 @@ public class GameMenuController : MonoBehaviour {
             GameObject.Find("SaveConfirmation").transform.localPosition = new Vector2(10000, 10000);
             if (selectedSave == 1)
             {
-                ChangeFocusedButton(2, false);
+                ChangeFocusedButton(BTN_SAVE_GAME_1, false);
             }
             else
             {
-                ChangeFocusedButton(3, false);
+                ChangeFocusedButton(BTN_SAVE_GAME_2, false);
             }
         }
     }
@@ -661,11 +661,11 @@ public class GameMenuController : MonoBehaviour {
             GameObject.Find("SaveConfirmation").transform.localPosition = new Vector2(10000, 10000);
             if (selectedSave == 1)
             {
-                ChangeFocusedButton(2, false);
+                ChangeFocusedButton(BTN_SAVE_GAME_1, false);
             }
             else
             {
-                ChangeFocusedButton(3, false);
+                ChangeFocusedButton(BTN_SAVE_GAME_2, false);
             }
         }
     }

@@ -136,26 +136,24 @@ public class NPCMovement : MonoBehaviour {
 			
 			Vector2 movement = new Vector2 (0, 0);
 
-			// Direction codes run clockwise from 1 (up): 2 is up-right, 3 right, 5 down, 7 left, 8
-			// up-left.
 			facingDirection = moveDirection;
 
 			// Actual movement section
-			if (moveDirection == 1) {
+			if (moveDirection == PositionController.UP) {
 				movement.y = 1f;
-			} else if (moveDirection == 2) {
+			} else if (moveDirection == PositionController.UPRIGHT) {
 				movement.y = 1f; movement.x = 1f;
-			} else if (moveDirection == 3) {
+			} else if (moveDirection == PositionController.RIGHT) {
 				movement.x = 1f;
-			} else if (moveDirection == 4) {
+			} else if (moveDirection == PositionController.DOWNRIGHT) {
 				movement.x = 1f; movement.y = -1f;
-			} else if (moveDirection == 5) {
+			} else if (moveDirection == PositionController.DOWN) {
 				movement.y = -1f;
-			} else if (moveDirection == 6) {
+			} else if (moveDirection == PositionController.DOWNLEFT) {
 				movement.y = -1f; movement.x = -1f;
-			} else if (moveDirection == 7) {
+			} else if (moveDirection == PositionController.LEFT) {
 				movement.x = -1f;
-			} else if (moveDirection == 8) {
+			} else if (moveDirection == PositionController.UPLEFT) {
 				movement.x = -1f; movement.y = 1f;
 			}
 

@@ -55,43 +55,40 @@ public class PlayerMovement : MonoBehaviour
             // OnCollisionEnter2D, so the target needs a collider the player can touch.
             float xDiff = transform.position.x - GameObject.Find(reachTargetForEvent).transform.position.x;
             float yDiff = transform.position.y - GameObject.Find(reachTargetForEvent).transform.position.y;
-            // The direction numbers tested below must match the values getDirectionForTarget
-            // returns from PositionController. Any other value leaves the vector at zero, but
-            // movePlayer still runs.
             int direction = getDirectionForTarget(xDiff, yDiff);
             movementVector = new Vector2();
-            if (direction == 1)
+            if (direction == PositionController.UP)
             {
                 movementVector.y = 1.0f;
             }
-            else if (direction == 2)
+            else if (direction == PositionController.UPRIGHT)
             {
                 movementVector.y = 1.0f;
                 movementVector.x = 1.0f;
             }
-            else if (direction == 3)
+            else if (direction == PositionController.RIGHT)
             {
                 movementVector.x = 1.0f;
             }
-            else if (direction == 4)
+            else if (direction == PositionController.DOWNRIGHT)
             {
                 movementVector.x = 1.0f;
                 movementVector.y = -1.0f;
             }
-            else if (direction == 5)
+            else if (direction == PositionController.DOWN)
             {
                 movementVector.y = -1.0f;
             }
-            else if (direction == 6)
+            else if (direction == PositionController.DOWNLEFT)
             {
                 movementVector.y = -1.0f;
                 movementVector.x = -1.0f;
             }
-            else if (direction == 7)
+            else if (direction == PositionController.LEFT)
             {
                 movementVector.x = -1.0f;
             }
-            else if (direction == 8)
+            else if (direction == PositionController.UPLEFT)
             {
                 movementVector.x = -1.0f;
                 movementVector.y = 1.0f;
