@@ -40,7 +40,7 @@ public class DataController : MonoBehaviour
 	public static int FLAG_PROLOGUE_SPACE_DISCOVERED = 14;
 	public static int FLAG_PROLOGUE_MAIA_ENERGY_BLAST = 15;
 	public static int FLAG_PROLOGUE_FLASHBACK_SEEN = 16;
-	public static int FLAG_PROLOGUE_CONCOLE_USED = 17;
+	public static int FLAG_PROLOGUE_CONSOLE_USED = 17;
 	public static int FLAG_PROLOGUE_MET_PRISONER = 18;
 	public static int FLAG_PROLOGUE_GATE_CLOSED = 19;
 	public static int FLAG_PROLOGUE_MASARU_JOINED = 20;

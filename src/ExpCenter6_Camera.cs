@@ -14,7 +14,7 @@ public class ExpCenter6_Camera : CameraFollow {
 		eventStep++;
 		// Either condition skips the scene but still starts the normal music, so the level always
 		// has a song.
-		if (DataController.getGameFlag(DataController.FLAG_PROLOGUE_CONCOLE_USED) || !DataController.getGameFlag(DataController.FLAG_PROLOGUE_FLASHBACK_SEEN)) {
+		if (DataController.getGameFlag(DataController.FLAG_PROLOGUE_CONSOLE_USED) || !DataController.getGameFlag(DataController.FLAG_PROLOGUE_FLASHBACK_SEEN)) {
 			SoundController.PlaySong("song_spacelab", true);
 			eventStep = 0;
 		}
@@ -48,7 +48,7 @@ public class ExpCenter6_Camera : CameraFollow {
 			// ends.
 			GameObject.Find("LightActivate").GetComponent<Light>().enabled = false;
 			SoundController.PlaySound(SoundController.SND_CONSOLE_POWERDOWN, true, false);
-			DataController.setGameFlag(DataController.FLAG_PROLOGUE_CONCOLE_USED, true);
+			DataController.setGameFlag(DataController.FLAG_PROLOGUE_CONSOLE_USED, true);
 			ContinueEvent();
 			break;
 		default:

@@ -111,7 +111,7 @@ public class PlayerMovement : MonoBehaviour
                     startedMoving = true;
                 }
                 movePlayer(movementVector);
-                facingDirection = PositionController.GetPositionFromMovementFector(movementVector);
+                facingDirection = PositionController.GetPositionFromMovementVector(movementVector);
             }
             else if(movementVectorMobile != Vector2.zero)
             {
@@ -120,7 +120,7 @@ public class PlayerMovement : MonoBehaviour
                     startedMoving = true;
                 } 
                 movePlayerMobile(movementVectorMobile);
-                facingDirection = PositionController.GetPositionFromMovementFector(movementVectorMobile);
+                facingDirection = PositionController.GetPositionFromMovementVector(movementVectorMobile);
 
             }
             else

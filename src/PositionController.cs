@@ -127,7 +127,7 @@ public class PositionController : MonoBehaviour {
 	 * then we know our direction immediately, cuz that's the only place you can go
 	 */
 
-	public static int GetPositionFromMovementFector(Vector2 movementVector){
+	public static int GetPositionFromMovementVector(Vector2 movementVector){
 		//if one of the values is 0, it necessarily follows only one direction
 		if (movementVector.y == 0) {
 			if (movementVector.x > 0) {

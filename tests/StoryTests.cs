@@ -74,7 +74,7 @@ public class StoryTests : GameTest
 		Assert.Equal(Messages_Prologue_UseConsole.MAIA_EXPERIMENT.GetText(0), Find("MessageText").GetComponent<Text>().text);
 		SubmitUntilEventEnds();
 		Assert.False(Find("LightActivate").GetComponent<Light>().enabled);
-		Assert.True(DataController.getGameFlag(DataController.FLAG_PROLOGUE_CONCOLE_USED));
+		Assert.True(DataController.getGameFlag(DataController.FLAG_PROLOGUE_CONSOLE_USED));
 	}
 
 	[Fact]
